@@ -11,7 +11,7 @@ public class ButtonHandler : MonoBehaviour
 
     public void OnValueChanged()
     {
-        // Requires Constants._audioSource to be assigned before the slider moves.
+        Constants._audioSource = GetComponent<AudioSource>();
         Constants._audioSource.volume = audioSlider.value;
     }
 

@@ -226,6 +226,7 @@ public class UINavigator : MonoBehaviour
                     // full stash the part stays equipped.
                     stash.abilityComponent.PassiveOff();
                     original.abilityComponent = null;
+                    chassieStats.abilityComponents[indexX] = null;
 
                     SaveStash();
 

@@ -7,10 +7,11 @@ namespace TMPro
     {
         public override char Validate(ref string text, ref int pos, char ch)
         {
-            // Accepts only the digits 0 to 9 and advances the caret. Returning char 0 rejects any
-            // other input.
+            // Accepts only the digits 0 to 9, appends them and advances the caret. Returning char 0
+            // rejects any other input.
             if (ch >= '0' && ch <= '9')
             {
+                text += ch;
                 pos += 1;
                 return ch;
             }
