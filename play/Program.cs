@@ -91,6 +91,8 @@ public static class Play
         if (audio != null) parts.Add("volume " + audio.volume);
         var bar = go.GetComponent<HealthBar>();
         if (bar != null) parts.Add("bar " + bar.barTransform.localScale.x);
+        var text = go.GetComponent<UnityEngine.UI.Text>();
+        if (text != null) parts.Add("text " + text.text);
         var stats = go.GetComponent<ChassieStats>();
         if (stats != null) parts.Add("moveSpeed " + stats.moveSpeed);
         return string.Join(", ", parts);

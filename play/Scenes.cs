@@ -48,9 +48,9 @@ public static class Scenes
         Make("Body", new Vector3(9, 0, 0), player.transform, "jiggly");
         Add<Collider2D>(player, "radius", 0.5f);
         if (plain) Add<PlayerMove>(player, "attatchedPlanet", planet, "floor", floor.transform);
-        else Add<JigglyPlayer>(player, "attatchedPlanet", planet, "floor", floor.transform);
+        else Add<JigglyPlayer>(player, "attatchedPlanet", planet, "floor", floor.transform, "jiggleParameter", 40f);
 
-        foreach (var angle in new[] { 70f, 90f, 110f })
+        foreach (var angle in new[] { 60f, 90f, 120f })
         {
             var home = Make("Home", OnOrbit(angle, 6), planetObject.transform, "Home");
             home.AddComponent<Home>();
@@ -60,7 +60,8 @@ public static class Scenes
 
         var kleggo = Host.Prefab(Make("Kleggo", Vector3.zero));
         Add<Kleggo>(kleggo, "enemyBullet", true, "damage", 10, "speed", 4f);
-        Shot(kleggo);
+        kleggo.AddComponent<SpriteRenderer>();
+        Add<Collider2D>(kleggo, "radius", 0.5f, "isTrigger", true);
         Spawner(planet, Walker<Druglas>(planet, "coolDown", 1f), 3);
         Spawner(planet, Walker<Dreggo>(planet, "coolDown", 2f, "kleggo", kleggo), 4);
         Spawner(planet, Walker<AlienMove>(planet), 5);
@@ -164,7 +165,7 @@ public static class Scenes
         Add<T>(walker, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(fields, new object[] { "attatchedPlanet", planet, "floor", floor.transform })));
         Add<Enemy>(walker, "health", 3);
         walker.AddComponent<SpriteRenderer>();
-        Add<Collider2D>(walker, "radius", 0.5f);
+        Add<Collider2D>(walker, "radius", 0.4f);
         return walker;
     }
 

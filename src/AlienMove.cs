@@ -17,7 +17,7 @@ public class AlienMove : EntityMove
         moveRotation = Random.value * 360;
 
         // Target sits 90 degrees ahead of the planet's own rotation.
-        targetValue = attatchedPlanet.RotationDeg + 90.0f;
+        targetValue = (attatchedPlanet.RotationDeg + 90.0f) % 360;
 
         // Picks the shorter way round; e.g. target 100, start 300 gives a gap of 200, so it goes
         // positive.

@@ -71,9 +71,9 @@ namespace UnityEngine
                     if ((a.isTrigger || b.isTrigger) && Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius)
                         now.Add((a, b));
                 }
-            foreach (var (a, b) in now.Except(touching)) { Tell(a, b, "OnTriggerEnter2D"); Tell(b, a, "OnTriggerEnter2D"); }
             foreach (var (a, b) in touching.Except(now))
                 if (a != null && b != null) { Tell(a, b, "OnTriggerExit2D"); Tell(b, a, "OnTriggerExit2D"); }
+            foreach (var (a, b) in now.Except(touching)) { Tell(a, b, "OnTriggerEnter2D"); Tell(b, a, "OnTriggerEnter2D"); }
             touching = now;
         }
 

@@ -1,0 +1,71 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MenuTests
+{
+    [Fact]
+    public void DigitValidatorKeepsDigitsAndRefusesLetters()
+    {
+        var validator = new TMP_DigitValidator();
+        string text = "";
+        int pos = 0;
+        foreach (char ch in "123") validator.Validate(ref text, ref pos, ch);
+        Assert.Equal("123", text);
+        Assert.Equal((char)0, validator.Validate(ref text, ref pos, 'a'));
+        Assert.Equal("123", text);
+    }
+
+    [Fact]
+    public void PhoneValidatorMasksTenDigits()
+    {
+        var validator = new TMP_PhoneNumberValidator();
+        string text = "";
+        int pos = 0;
+        foreach (char ch in "5551234567") validator.Validate(ref text, ref pos, ch);
+        Assert.Equal("(555) 123-4567", text);
+        Assert.Equal((char)0, validator.Validate(ref text, ref pos, 'x'));
+        validator.Validate(ref text, ref pos, '8');
+        Assert.Equal("(555) 123-4567", text);
+    }
+
+    [Fact]
+    public void HealthBarScalesItsBarAndClamps()
+    {
+        Game.Planet();
+        Play.Line("health 0.4");
+        Assert.Equal(0.4f, Game.Find<HealthBar>().barTransform.localScale.x);
+        Play.Line("health 1.4");
+        Assert.Equal(1f, Game.Find<HealthBar>().barTransform.localScale.x);
+    }
+
+    [Theory]
+    [InlineData("ButtonA")]
+    [InlineData("click Play")]
+    public void PlayLoadsThePlanet(string line)
+    {
+        Game.Start();
+        Play.Line(line);
+        Assert.Equal("Planet", SceneManager.loadedScene);
+    }
+
+    [Theory]
+    [InlineData("ButtonB")]
+    [InlineData("click Quit")]
+    public void QuitQuits(string line)
+    {
+        Game.Start();
+        Play.Line(line);
+        Assert.True(Application.quitRequested);
+        Assert.Equal("Menu", SceneManager.loadedScene);
+    }
+
+    [Fact]
+    public void SliderSetsTheVolume()
+    {
+        Game.Start();
+        Play.Line("volume 0.3");
+        Assert.Equal(0.3f, Game.Find<AudioSource>().volume);
+    }
+}
