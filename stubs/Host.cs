@@ -9,7 +9,7 @@ namespace UnityEngine
     // The host's side: what a scene file and the player loop would do.
     public static class Host
     {
-        internal class Timer { public MonoBehaviour owner; public IEnumerator routine; public string method; public float at, rate; }
+        internal class Timer { public MonoBehaviour owner; public IEnumerator routine; public string method; public double at; public float rate; }
 
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Object> doomed = new List<Object>();
@@ -41,7 +41,7 @@ namespace UnityEngine
                 if (script.enabled && !script.destroyed && script.gameObject.activeInHierarchy) script.Send("Update");
             foreach (var timer in timers.ToList())
                 if (timer.owner == null) timers.Remove(timer);
-                else if (timer.at <= Time.time && timer.owner.gameObject.activeInHierarchy) Step(timer);
+                else if (timer.at <= Time.time + 1e-6 && timer.owner.gameObject.activeInHierarchy) Step(timer);
             Touch();
             foreach (var body in Live<Rigidbody2D>()) body.transform.position += (Vector3)body.velocity * deltaTime;
             foreach (var obj in doomed.ToList()) Object.DestroyImmediate(obj);
@@ -101,7 +101,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
+        internal static double time;
         public static int frameCount { get; internal set; }
     }
 

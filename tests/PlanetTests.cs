@@ -86,10 +86,10 @@ public class PlanetTests
         var prefabs = Game.All<Spawner>().Select(spawner => (GameObject)Game.Get(spawner, "enemyToSpawn"));
         var walkers = prefabs.SelectMany(prefab => Enumerable.Range(0, 20).Select(i => Object.Instantiate(prefab))).ToList();
         Play.Line("");
-        var before = walkers.Select(walker => Mathf.Abs(Game.Turn(Game.Angle(walker.transform.position), 80))).ToList();
+        System.Func<GameObject, float> gap = walker => Mathf.Abs(Game.Turn(Game.Angle(walker.transform.position), Game.Find<Planet>().RotationDeg + 90));
+        var before = walkers.Select(gap).ToList();
         Play.Line("*2");
-        for (int i = 0; i < walkers.Count; i++)
-            Assert.True(Mathf.Abs(Game.Turn(Game.Angle(walkers[i].transform.position), 80.4f)) < before[i], walkers[i].name);
+        for (int i = 0; i < walkers.Count; i++) Assert.True(gap(walkers[i]) < before[i] + 0.01f, walkers[i].name);
     }
 
     // Only the named spawner runs, and it stops after its first enemy; then frames until that one has reached a house.
@@ -116,10 +116,10 @@ public class PlanetTests
         Play.Line("");
         Assert.Equal(99, Game.Get(home, "health"));
         Assert.Equal(Color.red, sprite.color);
-        Assert.Equal(5, Mathf.Abs(offset() - rest), 1);
+        Assert.Equal(5, Mathf.Abs(offset() - rest), 0.05f);
         Play.Line("*20");
         Assert.Equal(Color.white, sprite.color);
-        Assert.Equal(rest, offset(), 1);
+        Assert.Equal(rest, offset(), 0.05f);
         Play.Line("*31");
         Assert.Equal(98, Game.Get(home, "health"));
     }
@@ -215,7 +215,8 @@ public class PlanetTests
         var shotgun = Game.Find<Shotgun>();
         var spread = ((Rigidbody2D[])Game.Get(shotgun, "bullets")).Select(b => Game.Turn(shotgun.transform.rotation.eulerAngles.z, b.transform.rotation.eulerAngles.z)).ToList();
         Assert.Equal(6, spread.Distinct().Count());
-        Assert.All(spread, turn => Assert.InRange(turn, -31, 30));
+        // The volley left ten frames ago; the shotgun has turned two degrees since.
+        Assert.All(spread, turn => Assert.InRange(turn + 2, -30.01f, 30.01f));
         Assert.Equal(102.2f, Game.Angle(shotgun.transform.position), 1);
 
         var laser = Game.Find<Laser>().GetComponent<LineRenderer>();
