@@ -5,29 +5,19 @@ using Xunit;
 
 public class MenuTests
 {
-    [Fact]
-    public void DigitValidatorKeepsDigitsAndRefusesLetters()
+    // The phone mask is full at fourteen characters: an eleventh digit changes nothing.
+    [Theory]
+    [InlineData(false, "123", "123")]
+    [InlineData(true, "55512345678", "(555) 123-4567")]
+    public void ValidatorsKeepDigitsAndRefuseLetters(bool phone, string typed, string shown)
     {
-        var validator = new TMP_DigitValidator();
+        TMP_InputValidator validator = phone ? new TMP_PhoneNumberValidator() : new TMP_DigitValidator();
         string text = "";
         int pos = 0;
-        foreach (char ch in "123") validator.Validate(ref text, ref pos, ch);
-        Assert.Equal("123", text);
+        foreach (char ch in typed) validator.Validate(ref text, ref pos, ch);
+        Assert.Equal(shown, text);
         Assert.Equal((char)0, validator.Validate(ref text, ref pos, 'a'));
-        Assert.Equal("123", text);
-    }
-
-    [Fact]
-    public void PhoneValidatorMasksTenDigits()
-    {
-        var validator = new TMP_PhoneNumberValidator();
-        string text = "";
-        int pos = 0;
-        foreach (char ch in "5551234567") validator.Validate(ref text, ref pos, ch);
-        Assert.Equal("(555) 123-4567", text);
-        Assert.Equal((char)0, validator.Validate(ref text, ref pos, 'x'));
-        validator.Validate(ref text, ref pos, '8');
-        Assert.Equal("(555) 123-4567", text);
+        Assert.Equal(shown, text);
     }
 
     [Fact]
