@@ -15,7 +15,7 @@ public class Battlerifle : WeaponComponent
     /// </summary>
     Rigidbody2D[] bullets;
 
-    int counter = 2;
+    int counter = 3;
 
     public float fireRate;
 
@@ -59,13 +59,13 @@ public class Battlerifle : WeaponComponent
 
     void Shoot()
     {
-        if(counter == 2)
+        if(counter == 3)
         {
             counter = 0;
         }
 
         // Overwriting a slot stops Update from moving the bullet that was stored there.
-        bullets[counter] = bullet = Instantiate(bullet, transform.position, transform.rotation);
+        bullets[counter] = Instantiate(bullet, transform.position, transform.rotation);
         counter++;
 
     }

@@ -10,7 +10,7 @@ public class Bomberboy : MonoBehaviour{
     }
 
     void Update(){
-        rb.velocity = new Vector2(velX, velY) * Time.deltaTime;
+        rb.velocity = new Vector2(velX, velY);
         // Orbits the world origin at 20 degrees per second, turning the sprite with it.
         transform.RotateAround(Vector3.zero, Vector3.forward, 20 * Time.deltaTime);
     }

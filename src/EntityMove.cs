@@ -91,9 +91,6 @@ public abstract class EntityMove : MonoBehaviour
         // Once landed, adds the planet's spin so the entity turns with the ground.
         if (hasCollision)
             moveRotation += attatchedPlanet.spinSpeedDeg * Time.deltaTime;
-
-        // Move runs a second time this frame, so input moves count twice.
-        Move();
     }
 
     public abstract void Move();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Counts spawns and deaths for the current level; the static fields carry over between scene
-/// loads.
+/// loads until resetLevel starts the count anew.
 /// </summary>
 public static class LevelHandler
 {
@@ -41,5 +41,11 @@ public static class LevelHandler
             return true;
         }
         return false;
+    }
+
+    public static void resetLevel()
+    {
+        currentlySpawned = 0;
+        currentlyAlive = 0;
     }
 }

@@ -49,6 +49,8 @@ public class PlayerMove : EntityMove
         // Garage opens only when the level is cleared, the player is on a house and presses up.
         if(LevelHandler.levelDone() && collisionWithHouse && Input.GetAxisRaw("Vertical") > 0)
         {
+            // The next level counts its walkers from zero.
+            LevelHandler.resetLevel();
             SceneManager.LoadScene(Constants.garageSceneName);
         }
     }

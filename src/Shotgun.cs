@@ -56,7 +56,7 @@ public class Shotgun : WeaponComponent
         for (int i = 0; i < bullets.Length; i++)
         {
             
-            bullets[i] = bullet = Instantiate(bullet, transform.position, transform.rotation);
+            bullets[i] = Instantiate(bullet, transform.position, transform.rotation);
 
             bullets[i].transform.rotation = Quaternion.Euler(0, 0, transform.rotation.eulerAngles.z + Random.Range(-30f, 30f));
         }

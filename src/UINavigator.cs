@@ -162,6 +162,10 @@ public class UINavigator : MonoBehaviour
     {
         AbilitySocket original = UIelements[indexY, indexX].GetComponentInChildren<AbilitySocket>();
 
+        // An empty shop cell has nothing to buy.
+        if (original.abilityComponent == null)
+            return;
+
         AbilitySocket stash;
 
         // The part goes to the first empty stash slot from the left. When all five are full,

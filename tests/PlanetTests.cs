@@ -16,9 +16,8 @@ public class PlanetTests
         Play.Line("*10");
         Assert.Equal(2f, (float)Game.Get(player, "moveRotation") - before, 3);
         Play.Line("Horizontal=1 *10");
-        // Move runs twice a frame once landed, so input counts twice against the planet's spin.
         float speed = Game.Find<ChassieStats>().moveSpeed;
-        Assert.Equal(2f + (10 - 2 * speed) * 0.2f, (float)Game.Get(player, "moveRotation") - before, 3);
+        Assert.Equal(2f + (10 - speed) * 0.2f, (float)Game.Get(player, "moveRotation") - before, 3);
     }
 
     [Fact]
@@ -28,7 +27,8 @@ public class PlanetTests
         Play.Line("Horizontal=1 *100");
         var jiggly = Game.Find<JigglyPlayer>();
         Assert.InRange(jiggly.jiggleValue, 40, 50);
-        Assert.Equal(jiggly.jiggleValue + (float)Game.Get(jiggly, "moveRotation") - 90, jiggly.shootingAngle, 3);
+        // The angle is set in Move, before the frame's 0.2 degrees of spin.
+        Assert.Equal(jiggly.jiggleValue + (float)Game.Get(jiggly, "moveRotation") - 90.2f, jiggly.shootingAngle, 3);
         Assert.Equal(jiggly.jiggleValue, GameObject.FindGameObjectWithTag("jiggly").transform.localRotation.eulerAngles.z, 2);
     }
 
@@ -176,7 +176,7 @@ public class PlanetTests
     {
         Game.Planet();
         var bubble = ((GameObject)Game.Get(Game.Find<WantToGoHome>(), "speechBubble"));
-        Play.Line("Horizontal=-1 *30");
+        Play.Line("Horizontal=-1 *60");
         Play.Line("Vertical=1");
         Assert.Equal("Planet", SceneManager.loadedScene);
         Play.Line("*800");
@@ -184,12 +184,17 @@ public class PlanetTests
         Assert.False(bubble.activeInHierarchy);
         Play.Line("");
         Assert.True(bubble.activeInHierarchy);
-        Play.Line("Horizontal=1 *30");
+        Play.Line("Horizontal=1 *60");
         Play.Line("Vertical=1");
         Assert.Equal("Planet", SceneManager.loadedScene);
-        Play.Line("Horizontal=-1 *30");
+        Play.Line("Horizontal=-1 *60");
         Play.Line("Vertical=1");
         Assert.Equal(Constants.garageSceneName, SceneManager.loadedScene);
+
+        // The next level counts its walkers from zero.
+        Game.Load("Planet");
+        Play.Line("*155");
+        Assert.Single(Game.All<Enemy>());
     }
 
     [Fact]
@@ -235,5 +240,20 @@ public class PlanetTests
         Assert.False(sniper.lRenderer.enabled);
 
         Assert.Equal(25.2f, Game.Angle(Game.Find<Bomberboy>().transform.position), 1);
+
+        // Its velocity is in units per second.
+        var bomber = Game.Find<Bomberboy>();
+        bomber.transform.position = new Vector3(8, 0, 0);
+        bomber.velX = 5;
+        Play.Line("*10");
+        Assert.Equal(9, Vector3.Distance(bomber.transform.position, Vector3.zero), 1);
+
+        // Turned to the planet, the rifle and the shotgun go on firing after their first shots have hit it.
+        Game.Find<Battlerifle>().transform.rotation = Quaternion.Euler(0, 0, 180);
+        shotgun.orbitPlanet = false;
+        shotgun.transform.rotation = Quaternion.Euler(0, 0, Game.Angle(shotgun.transform.position));
+        Play.Line("*200");
+        Assert.Contains(rifle, bullet => bullet != null && bullet.transform.position.y < 8);
+        Assert.Contains((Rigidbody2D[])Game.Get(shotgun, "bullets"), bullet => bullet != null);
     }
 }
