@@ -15,8 +15,7 @@ static class Game
     {
         foreach (var go in Host.Objects.Where(go => go.transform.parent == null)) Object.DestroyImmediate(go);
         Set(typeof(ChassieStats), "singelton", false);
-        Set(typeof(LevelHandler), "currentlySpawned", 0);
-        Set(typeof(LevelHandler), "currentlyAlive", 0);
+        LevelHandler.resetLevel();
         Application.quitRequested = false;
         Play.Start(plain);
     }

@@ -193,8 +193,7 @@ public class GarageTests
         var player = Game.Find<JigglyPlayer>();
         Play.Line("Fire2");
         var zap = Assert.Single(Game.All<Projec>().Where(p => p.name == "Zap(Clone)"));
-        // Aimed between the player's two moves of that frame, which turn the aim by up to a degree.
-        Assert.InRange(Game.Turn(zap.transform.localRotation.eulerAngles.z, player.shootingAngle), -1.01f, 1.01f);
+        Assert.Equal(0, Game.Turn(zap.transform.localRotation.eulerAngles.z, player.shootingAngle), 2);
         Play.Line("Fire2 *49");
         Assert.Equal(2, Game.All<Projec>().Count(p => p.name == "Zap(Clone)"));
 
