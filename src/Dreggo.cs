@@ -11,7 +11,7 @@ public class Dreggo : HouseHunter
     public override void ArrivedAction(Collider2D col)
     {
     }
-    public override void Attack(Home col )
+    public override void Attack(Home home)
     {
         Vector3 turn = this.transform.rotation.eulerAngles;
         // Turns the shot 90 degrees from the walker's facing.

@@ -29,9 +29,9 @@ public class Druglas : HouseHunter
         moveRotation -= 5 * factor;
         yield return new WaitForSeconds(waitTime);
     }
-    public override void Attack(Home col)
+    public override void Attack(Home home)
     {
         StartCoroutine(damageAnimation(.2f));
-        col.takeDamage(1);
+        home.takeDamage(1);
     }
 }

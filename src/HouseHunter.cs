@@ -102,6 +102,6 @@ public abstract class HouseHunter : EntityMove
 
     }
 
-    public abstract void Attack(Home col);
+    public abstract void Attack(Home home);
 
 }
