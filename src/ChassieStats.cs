@@ -37,22 +37,18 @@ public class ChassieStats : MonoBehaviour
     /// <summary>
     /// Fits a part into the first empty socket of matching type; returns false if none is free.
     /// </summary>
-    public bool Equip(AbilityComponent socket)
+    public bool Equip(AbilityComponent abilityComponent)
     {
 
         for (int i = 0; i < abilitySockets.Length; i++)
         {
             if (abilitySockets[i].abilityComponent == null)
             {
-                if (abilitySockets[i].holdsComponentType == socket.socketType)
+                if (abilitySockets[i].holdsComponentType == abilityComponent.socketType)
                 {
                     Debug.Log("Matching socket " + i + "/" +abilitySockets.Length);
-                    AbilityComponent newAbility = socket;
-
-                    AbilityComponent tempAbility = abilityComponents[i];
-
-                    abilityComponents[i] = newAbility;
-                    abilitySockets[i].abilityComponent = newAbility;
+                    abilityComponents[i] = abilityComponent;
+                    abilitySockets[i].abilityComponent = abilityComponent;
 
                     // Passive effects start only after the part is stored in both arrays.
                     abilitySockets[i].abilityComponent.PassiveOn();
