@@ -11,8 +11,6 @@ public class Druglas : HouseHunter
 
     public override void ArrivedAction(Collider2D col)
     {
-
-        Home home = col.GetComponent<Home>();
     }
 
     IEnumerator damageAnimation(float waitTime)

@@ -13,7 +13,7 @@ public class Zapper : WeaponComponent
         {
             currentCooldown = cooldown;
 
-            GameObject newBullet = Instantiate(bullet) as GameObject;
+            GameObject newBullet = Instantiate(bullet);
 
             // The bullet spawns at the owner mech and faces ownerMech.shootingAngle degrees around
             // z.
