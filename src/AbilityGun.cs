@@ -15,9 +15,9 @@ public class AbilityGun : WeaponComponent
             {
                 // Reset before spawning so the next shot waits the full cooldown.
                 currentCooldown = cooldown;
-                var bull = GameObject.Instantiate(bullet);
-                bull.transform.position = ownerMech.transform.position;
-                bull.transform.rotation = ownerMech.transform.rotation;
+                var newBullet = GameObject.Instantiate(bullet);
+                newBullet.transform.position = ownerMech.transform.position;
+                newBullet.transform.rotation = ownerMech.transform.rotation;
             }
         }
     }
