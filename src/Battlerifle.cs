@@ -59,7 +59,7 @@ public class Battlerifle : WeaponComponent
 
     void Shoot()
     {
-        if(counter == 3)
+        if(counter == bullets.Length)
         {
             counter = 0;
         }

@@ -148,7 +148,7 @@ public class UINavigator : MonoBehaviour
     void SaveStash()
     {
         // Snapshot of the five stash slots in column order, with null for each empty slot.
-        AbilityComponent[] stash = new AbilityComponent[5];
+        AbilityComponent[] stash = new AbilityComponent[chassieStats.stashAbilityComponents.Length];
         
         for (int i = 0; i < stash.Length; i++)
         {
