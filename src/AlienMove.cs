@@ -41,7 +41,6 @@ public class AlienMove : EntityMove
                 moveRotation -= speed * Time.deltaTime;
             }
             else moveRotation += speed * Time.deltaTime;
-            ;
         }
         else
 

@@ -57,7 +57,6 @@ public abstract class HouseHunter : EntityMove
                 moveRotation -= speed * Time.deltaTime;
             }
             else moveRotation += speed * Time.deltaTime;
-            ;
         }
         else
 
