@@ -10,11 +10,11 @@ public class Kleggo : Projec
     {
 
     }
-    public override void HitHouse(Home ho)
+    public override void HitHouse(Home home)
     {
         Debug.Log("house hit");
-        base.HitHouse(ho);
-        ho.takeDamage(10);
+        base.HitHouse(home);
+        home.takeDamage(10);
         // Destroyed on the first house hit so damage is dealt once.
         Destroy(this.gameObject);
         Debug.Log("aja baja inte förstöra");

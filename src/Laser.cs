@@ -61,12 +61,12 @@ public class Laser : Projec
     {
         base.HitPlayer();
     }
-    public override void HitHouse(Home ho)
+    public override void HitHouse(Home home)
     {
-        base.HitHouse(ho);
+        base.HitHouse(home);
     }
-    public override void HitEnemy(Enemy en)
+    public override void HitEnemy(Enemy enemy)
     {
-        base.HitEnemy(en);
+        base.HitEnemy(enemy);
     }
 }

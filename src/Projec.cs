@@ -47,13 +47,13 @@ public class Projec : MonoBehaviour
     }
     public virtual void HitPlayer() { }
 
-    public virtual void HitHouse(Home ho) { }
+    public virtual void HitHouse(Home home) { }
 
     /// <summary>
     /// Deals damage but leaves the bullet alive, so it can hit several enemies.
     /// </summary>
-    public virtual void HitEnemy(Enemy en)
+    public virtual void HitEnemy(Enemy enemy)
     {
-        en.takeDamage(damage);
+        enemy.takeDamage(damage);
     }
 }

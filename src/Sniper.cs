@@ -8,14 +8,14 @@ public class Sniper : Projec
     public LineRenderer lRenderer;
     public Transform sniperHit;
     public bool firing;
-    public override void HitEnemy(Enemy en)
+    public override void HitEnemy(Enemy enemy)
     {
-        base.HitEnemy(en);
+        base.HitEnemy(enemy);
     }
 
-    public override void HitHouse(Home ho)
+    public override void HitHouse(Home home)
     {
-        base.HitHouse(ho);
+        base.HitHouse(home);
     }
     public override void HitPlayer()
     {
